@@ -1,0 +1,55 @@
+namespace Jalrinix.HertzbeatSdk.Hertzbeat.Monitors;
+
+public static class IMonitorsAppServiceExtensions
+{
+    /// <summary>
+    /// Returns 0 when Monitor is null, when the update fails, or when no monitor matches by name.
+    /// </summary>
+    public static async Task<long> UpdateAndGetIdAsync(this IMonitorsAppService service, UpdateMonitorInputDto input)
+    {
+        if (input.Monitor == null)
+        {
+            return 0L;
+        }
+        var result = await service.UpdateAsync(input).ConfigureAwait(false);
+
+        if (result.IsSuccessed)
+        {
+            // Looks the monitor up again by Name, so duplicate names or partial matches can return
+            // a different monitor's id.
+            var result2 = await service.GetListAsync(new GetMonitorsRequestDto
+            {
+                Name = input.Monitor.Name
+            }).ConfigureAwait(false);
+
+            // The null-forgiving operator assumes the list call returned Data.
+            var build = result2.Data!.Content.FirstOrDefault();
+            return build == null ? 0L : build.Id;
+
+        }
+        return 0L;
+    }
+
+    /// <summary>
+    /// Same flow as above, but the create result is never checked.
+    /// </summary>
+    public static async Task<long> CreateAndGetIdAsync(this IMonitorsAppService service, CreateMonitorInputDto input)
+    {
+        if (input.Monitor == null)
+        {
+            return 0L;
+        }
+        var result = await service.CreateAsync(input).ConfigureAwait(false);
+
+        // Runs even if the create failed, so it can return the id of an existing monitor with that
+        // name.
+        var result2 = await service.GetListAsync(new GetMonitorsRequestDto
+        {
+            Name = input.Monitor.Name
+        }).ConfigureAwait(false);
+
+        var build = result2.Data!.Content.FirstOrDefault();
+        return build == null ? 0L : build.Id;
+
+    }
+}

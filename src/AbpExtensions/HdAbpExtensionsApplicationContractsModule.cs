@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Jalrinix.AbpExtensions.Application;
+
+public class HdAbpExtensionsApplicationContractsModule : AbpModule
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Jalrinix.HertzbeatSdk;
+
+public class HertzbeatSdkDomainSharedModule : AbpModule
+{
+}

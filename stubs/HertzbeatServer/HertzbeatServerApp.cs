@@ -1,5 +1,7 @@
 // Stand-in for the Hertzbeat monitoring server: its routes, in memory, answering in the server's
 // {code, msg, data} envelope; every route but the form login needs a bearer token it issued.
+using System.Globalization;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using YamlDotNet.Core;
 using YamlDotNet.Serialization;
@@ -263,7 +265,9 @@ public static class HertzbeatServerApp
     /// A value to sort by: numbers as numbers, anything else as its text.
     /// </summary>
     private static IComparable Key(JsonNode? node) =>
-        node is JsonValue value && value.TryGetValue<double>(out var number) ? number : node?.ToString() ?? string.Empty;
+        node?.GetValueKind() == JsonValueKind.Number
+            ? double.Parse(node.ToString(), CultureInfo.InvariantCulture)
+            : node?.ToString() ?? string.Empty;
 
     /// <summary>
     /// One page of the rows, pageIndex counted from 0, in the server's page shape.

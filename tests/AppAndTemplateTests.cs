@@ -1,6 +1,9 @@
 using Jalrinix.HertzbeatSdk.Hertzbeat.Apps;
 using Jalrinix.HertzbeatSdk.Hertzbeat.Apps.Dtos;
+using Jalrinix.HertzbeatSdk.Hertzbeat;
 using Jalrinix.HertzbeatSdk.Hertzbeat.Monitors;
+using Jalrinix.HertzbeatSdk.Hertzbeat.Monitors.Yml;
+using Volo.Abp;
 using Xunit;
 
 namespace Jalrinix.HertzbeatSdk.Tests;
@@ -49,5 +52,48 @@ public class AppAndTemplateTests(HertzbeatFixture fixture)
         Assert.True((await apps.DeleteAsync("j8-ping")).IsSuccessed);
         Assert.False((await apps.GetDefineYmlAsync(new GetDefineYmlInput { Name = "j8-ping" })).IsSuccessed);
         Assert.DoesNotContain((await apps.HierarchyAsync()).Data!, a => a.Value == "j8-ping");
+    }
+
+    [Fact]
+    public async Task Monitor_templates_go_to_the_server_as_yaml_and_come_back()
+    {
+        var templates = fixture.Get<IMonitorTemplateAppService>();
+        var metric = new MetricDto
+        {
+            Name = "summary",
+            Http = new HttpProtocolDto { Headers = new HttpProtocolHeadersDto { ContentType = "application/json", ["Accept"] = "*/*" } },
+            Fields = [new MetricFieldDto { Field = "responseTime", Unit = "ms" }, new MetricFieldDto { Field = "status", Type = 1, Label = true }]
+        };
+        var template = new MonitorTemplateDto
+        {
+            App = "api-check",
+            Name = new NameDesc { CN = "接口检查", US = "API check", TW = "接口檢查" },
+            Params = HttpProtocolDefaultParams.Get(),
+            Metrics = [metric]
+        };
+
+        var created = await templates.CreateAsync(template);
+        Assert.Equal(("接口检查", "API check", "接口檢查"), (created.Name.CN, created.Name.US, created.Name.TW));
+        Assert.Equal(template.Params.Select(p => (p.Field, p.Name.US, p.Type, p.Required, p.Options.Count)),
+            created.Params.Select(p => (p.Field, p.Name.US, p.Type, p.Required, p.Options.Count)));
+        var headers = Assert.Single(created.Metrics!).Http!.Headers;
+        Assert.Equal(("application/json", "*/*"), (headers.ContentType, headers["Accept"]));
+        Assert.Equal(["responseTime", "status"], created.Metrics![0].Fields.Select(f => f.Field));
+        var yml = (await fixture.Get<IAppManagementAppService>().GetDefineYmlAsync(new GetDefineYmlInput { Name = "api-check" })).Data!;
+        Assert.Contains("content-type: application/json", yml);
+        Assert.Contains("zh-CN: 接口检查", yml);
+
+        metric.Fields.Add(new MetricFieldDto { Field = "size", Unit = "kb" });
+        Assert.Equal(3, (await templates.UpdateAsync(template)).Metrics![0].Fields.Count);
+        var listed = (await fixture.Get<IAppManagementAppService>().HierarchyAsync()).Data!.Single(a => a.Value == "api-check");
+        Assert.Equal(["responseTime", "status", "size"], listed.Children.Single().Children.Select(f => f.Value));
+
+        var again = await Assert.ThrowsAsync<AbpException>(() => templates.CreateAsync(template));
+        Assert.Contains("api-check", again.Message);
+        await templates.DeleteAsync("api-check");
+        await Assert.ThrowsAsync<AbpException>(() => templates.GetAsync("api-check"));
+
+        await fixture.Get<IAppManagementAppService>().DefineYmlAsync(new DefineYmlInput { Define = "app: j9-extra\nunknownKey: 1\nname:\n  en-US: Extra\n" });
+        Assert.Equal("Extra", (await templates.GetAsync("j9-extra")).Name.US);
     }
 }

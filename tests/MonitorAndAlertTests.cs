@@ -76,4 +76,15 @@ public class MonitorAndAlertTests(HertzbeatFixture fixture)
         Assert.False((await alerts.GetAsync(cpu)).IsSuccessed);
         Assert.Empty((await alerts.GetListAsync(new GetAlertDefinitionsRequestDto())).Data!.Content);
     }
+
+    [Fact]
+    public async Task Create_and_get_id_returns_zero_when_the_name_is_taken()
+    {
+        var monitors = fixture.Get<IMonitorsAppService>();
+        var id = await monitors.CreateAndGetIdAsync(NewMonitor("i5-taken", "first.i5.test"));
+        Assert.NotEqual(0L, id);
+
+        Assert.Equal(0L, await monitors.CreateAndGetIdAsync(NewMonitor("i5-taken", "second.i5.test")));
+        Assert.Equal("first.i5.test", (await monitors.GetAsync(id.ToString())).Data!.Monitor!.Host);
+    }
 }

@@ -34,6 +34,19 @@ public class TagAndNoticeTests(HertzbeatFixture fixture)
     }
 
     [Fact]
+    public async Task Create_and_get_result_finds_each_tag_whatever_it_is_bound_to()
+    {
+        var tags = fixture.Get<ITagAppService>();
+        List<CreateTagDto> NewTags(string prefix) => new[] { 1, 2, 3 }.Select(type =>
+            new CreateTagDto { Name = $"{prefix}-name-{type}", TagValue = $"{prefix}-value-{type}", Type = type }).ToList();
+
+        var byValue = await tags.CreateAndGetResultByValueAsync(NewTags("i5v"));
+        Assert.Equal(["i5v-value-1", "i5v-value-2", "i5v-value-3"], byValue.Select(t => t.TagValue));
+        var byName = await tags.CreateAndGetResultAsync(NewTags("i5n"));
+        Assert.Equal(["i5n-name-1", "i5n-name-2", "i5n-name-3"], byName.Select(t => t.Name));
+    }
+
+    [Fact]
     public async Task Receivers_are_created_listed_updated_and_deleted()
     {
         var receivers = fixture.Get<IReceiversAppService>();

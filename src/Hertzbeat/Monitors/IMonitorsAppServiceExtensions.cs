@@ -31,7 +31,8 @@ public static class IMonitorsAppServiceExtensions
     }
 
     /// <summary>
-    /// Same flow as above, but the create result is never checked.
+    /// Same flow as above: returns 0 when Monitor is null, when the create fails (say, because the
+    /// name is taken), or when no monitor matches by name.
     /// </summary>
     public static async Task<long> CreateAndGetIdAsync(this IMonitorsAppService service, CreateMonitorInputDto input)
     {
@@ -40,9 +41,11 @@ public static class IMonitorsAppServiceExtensions
             return 0L;
         }
         var result = await service.CreateAsync(input).ConfigureAwait(false);
+        if (!result.IsSuccessed)
+        {
+            return 0L;
+        }
 
-        // Runs even if the create failed, so it can return the id of an existing monitor with that
-        // name.
         var result2 = await service.GetListAsync(new GetMonitorsRequestDto
         {
             Name = input.Monitor.Name

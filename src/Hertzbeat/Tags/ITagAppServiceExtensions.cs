@@ -16,12 +16,12 @@ public static class ITagAppServiceExtensions
         await CreateEachAsync(service, input).ConfigureAwait(false);
         foreach (var item in input)
         {
-            // Search is the tag's value and Type is reused as the search mode; only the first
-            // match is kept.
+            // Search is the tag's value, so the search type is 2 (tag value); only the first match
+            // is kept.
             var result = await service.GetListAsync(new GetTagsRequestDto
             {
                 Search = item.TagValue,
-                Type = item.Type
+                Type = 2
             }).ConfigureAwait(false);
             // Tags with no match or a failed lookup are skipped silently, so the result can be
             // shorter than the input and out of step with it.
@@ -33,7 +33,7 @@ public static class ITagAppServiceExtensions
         return tagDtos;
     }
     /// <summary>
-    /// Same as above, but each created tag is looked up by its Name.
+    /// Same as above, but each created tag is looked up by its Name, with search type 1 (tag key).
     /// </summary>
     public static async Task<List<TagDto>> CreateAndGetResultAsync(
         this ITagAppService service,
@@ -46,7 +46,7 @@ public static class ITagAppServiceExtensions
             var result = await service.GetListAsync(new GetTagsRequestDto
             {
                 Search = item.Name,
-                Type = item.Type
+                Type = 1
             }).ConfigureAwait(false);
             if (result.IsSuccessed && result.Data!.Content.Any())
             {

@@ -37,7 +37,8 @@ public class JalrizoServiceProxy : DispatchProxy
 
     protected override object? Invoke(MethodInfo? targetMethod, object?[]? args)
     {
-        var attribute = targetMethod!.GetCustomAttribute<JalrizoServiceMethodAttribute>()
+        ArgumentNullException.ThrowIfNull(targetMethod);
+        var attribute = targetMethod.GetCustomAttribute<JalrizoServiceMethodAttribute>()
             ?? throw new NotSupportedException($"{targetMethod.Name} has no {nameof(JalrizoServiceMethodAttribute)}.");
         var resultType = targetMethod.ReturnType.GetGenericArguments()[0];
         return SendMethod.MakeGenericMethod(resultType)

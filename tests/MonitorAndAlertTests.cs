@@ -1,5 +1,6 @@
 using Jalrinix.HertzbeatSdk.Hertzbeat.Alerts;
 using Jalrinix.HertzbeatSdk.Hertzbeat.Monitors;
+using Jalrinix.HertzbeatSdk.Hertzbeat.Tags;
 using Jalrinix.HertzbeatSdk.Hertzbeat.Tags.Dtos;
 using Xunit;
 
@@ -86,5 +87,22 @@ public class MonitorAndAlertTests(HertzbeatFixture fixture)
 
         Assert.Equal(0L, await monitors.CreateAndGetIdAsync(NewMonitor("i5-taken", "second.i5.test")));
         Assert.Equal("first.i5.test", (await monitors.GetAsync(id.ToString())).Data!.Monitor!.Host);
+    }
+
+    [Fact]
+    public async Task Create_and_get_helpers_keep_the_monitor_or_tag_that_was_sent_not_one_containing_it()
+    {
+        var monitors = fixture.Get<IMonitorsAppService>();
+        var apiId = await monitors.CreateAndGetIdAsync(NewMonitor("bars-web-api", "api.bars.test"));
+        var web = NewMonitor("bars-web", "web.bars.test");
+        var webId = await monitors.CreateAndGetIdAsync(web);
+        Assert.True(webId != apiId && webId != 0);
+        Assert.Equal(webId, await monitors.UpdateAndGetIdAsync(new UpdateMonitorInputDto { Monitor = new UpdateMonitorDto(webId, web.Monitor), Params = web.Params }));
+
+        var tags = fixture.Get<ITagAppService>();
+        var byName = await tags.CreateAndGetResultAsync([new CreateTagDto { Name = "bars-env", TagValue = "prod" }, new CreateTagDto { Name = "bars-env", TagValue = "dev" }]);
+        Assert.Equal(["prod", "dev"], byName.Select(t => t.TagValue));
+        var byValue = await tags.CreateAndGetResultByValueAsync([new CreateTagDto { Name = "bars-stage", TagValue = "preprod" }, new CreateTagDto { Name = "bars-stage", TagValue = "prod" }]);
+        Assert.Equal(["preprod", "prod"], byValue.Select(t => t.TagValue));
     }
 }

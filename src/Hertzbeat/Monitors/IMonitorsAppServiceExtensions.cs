@@ -15,15 +15,15 @@ public static class IMonitorsAppServiceExtensions
 
         if (result.IsSuccessed)
         {
-            // Looks the monitor up again by Name, so duplicate names or partial matches can return
-            // a different monitor's id.
+            // Looks the monitor up again by Name; the filter also matches names that contain it, so
+            // only the monitor whose Name equals the input's is kept.
             var result2 = await service.GetListAsync(new GetMonitorsRequestDto
             {
                 Name = input.Monitor.Name
             }).ConfigureAwait(false);
 
             // The null-forgiving operator assumes the list call returned Data.
-            var build = result2.Data!.Content.FirstOrDefault();
+            var build = result2.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
             return build == null ? 0L : build.Id;
 
         }
@@ -51,7 +51,7 @@ public static class IMonitorsAppServiceExtensions
             Name = input.Monitor.Name
         }).ConfigureAwait(false);
 
-        var build = result2.Data!.Content.FirstOrDefault();
+        var build = result2.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
         return build == null ? 0L : build.Id;
 
     }

@@ -16,8 +16,8 @@ public static class ITagAppServiceExtensions
         await CreateEachAsync(service, input).ConfigureAwait(false);
         foreach (var item in input)
         {
-            // Search is the tag's value, so the search type is 2 (tag value); only the first match
-            // is kept.
+            // Search is the tag's value, so the search type is 2 (tag value); of the tags whose
+            // value contains it, only the one with the item's Name and TagValue is kept.
             var result = await service.GetListAsync(new GetTagsRequestDto
             {
                 Search = item.TagValue,
@@ -25,9 +25,10 @@ public static class ITagAppServiceExtensions
             }).ConfigureAwait(false);
             // Tags with no match or a failed lookup are skipped silently, so the result can be
             // shorter than the input and out of step with it.
-            if (result.IsSuccessed && result.Data!.Content.Any())
+            var tag = result.Data?.Content.FirstOrDefault(t => t.Name == item.Name && t.TagValue == item.TagValue);
+            if (result.IsSuccessed && tag != null)
             {
-                tagDtos.Add(result.Data.Content.First());
+                tagDtos.Add(tag);
             }
         }
         return tagDtos;
@@ -48,9 +49,10 @@ public static class ITagAppServiceExtensions
                 Search = item.Name,
                 Type = 1
             }).ConfigureAwait(false);
-            if (result.IsSuccessed && result.Data!.Content.Any())
+            var tag = result.Data?.Content.FirstOrDefault(t => t.Name == item.Name && t.TagValue == item.TagValue);
+            if (result.IsSuccessed && tag != null)
             {
-                tagDtos.Add(result.Data.Content.First());
+                tagDtos.Add(tag);
             }
         }
         return tagDtos;

@@ -79,6 +79,7 @@ public class AppAndTemplateTests(HertzbeatFixture fixture)
         var headers = Assert.Single(created.Metrics!).Http!.Headers;
         Assert.Equal(("application/json", "*/*"), (headers.ContentType, headers["Accept"]));
         Assert.Equal(["responseTime", "status"], created.Metrics![0].Fields.Select(f => f.Field));
+        Assert.Equal(["^_^successCode^_^"], created.Metrics![0].Http!.SuccessCodes);
         var yml = (await fixture.Get<IAppManagementAppService>().GetDefineYmlAsync(new GetDefineYmlInput { Name = "api-check" })).Data!;
         Assert.Contains("content-type: application/json", yml);
         Assert.Contains("zh-CN: 接口检查", yml);

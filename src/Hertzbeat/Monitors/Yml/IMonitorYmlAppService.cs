@@ -251,7 +251,7 @@ public class HttpProtocolDto
     /// <summary>
     /// SUCCESS_CODES 响应成功Code码 [2xx/http.status.code]
     /// </summary>
-    public string[] SuccessCodes { get; set; } = new[] { "200", "204" };
+    public string[] SuccessCodes { get; set; } = new[] { "^_^successCode^_^" };
 
     /// <summary>
     /// 响应解析方式  jsonPath  | xmlPath |  website

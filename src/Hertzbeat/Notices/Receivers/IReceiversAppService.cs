@@ -20,10 +20,10 @@ namespace Jalrinix.HertzbeatSdk.Hertzbeat.Notices.Receivers
         Task<HertzbeatResponseDto> CreateAsync(CreateReceiverDto input);
 
         /// <summary>
-        /// Update takes the same type as create, so the id must be carried in that payload.
+        /// Update takes the create fields plus the Id of the receiver to update.
         /// </summary>
         [JalrizoServiceMethod("api/notice/receiver", "Put", true)]
-        Task<HertzbeatResponseDto> UpdateAsync(CreateReceiverDto input);
+        Task<HertzbeatResponseDto> UpdateAsync(UpdateReceiverDto input);
 
         /// <summary>
         /// The receiver id is an int here, while the rule id is a long.

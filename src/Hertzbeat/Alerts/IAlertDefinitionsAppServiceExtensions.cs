@@ -10,7 +10,7 @@ namespace Jalrinix.HertzbeatSdk.Hertzbeat.Alerts
         public static async Task<long> CreateAndGetIdAsync(this IAlertDefinitionsAppService service,
                                               CreateAlertDefinitionDto input)
         {
-            var res = await service.CreateAsync(input).ConfigureAwait(continueOnCapturedContext: false);
+            var res = await service.CreateAsync(input).ConfigureAwait(false);
 
             // A nonzero code means the create failed, so the list is never fetched and 0 is
             // returned.
@@ -22,7 +22,7 @@ namespace Jalrinix.HertzbeatSdk.Hertzbeat.Alerts
             {
                 Sort = "id",
                 Order = "desc"
-            }).ConfigureAwait(continueOnCapturedContext: false);
+            }).ConfigureAwait(false);
 
             // The id is read from the newest definition in the list, sorted by id descending, so
             // it belongs to this create only if no other definition was added in between. Returns

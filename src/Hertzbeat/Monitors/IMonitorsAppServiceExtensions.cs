@@ -17,14 +17,14 @@ public static class IMonitorsAppServiceExtensions
         {
             // Looks the monitor up again by Name; the filter also matches names that contain it, so
             // only the monitor whose Name equals the input's is kept.
-            var result2 = await service.GetListAsync(new GetMonitorsRequestDto
+            var list = await service.GetListAsync(new GetMonitorsRequestDto
             {
                 Name = input.Monitor.Name
             }).ConfigureAwait(false);
 
             // The null-forgiving operator assumes the list call returned Data.
-            var build = result2.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
-            return build == null ? 0L : build.Id;
+            var monitor = list.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
+            return monitor == null ? 0L : monitor.Id;
 
         }
         return 0L;
@@ -46,13 +46,13 @@ public static class IMonitorsAppServiceExtensions
             return 0L;
         }
 
-        var result2 = await service.GetListAsync(new GetMonitorsRequestDto
+        var list = await service.GetListAsync(new GetMonitorsRequestDto
         {
             Name = input.Monitor.Name
         }).ConfigureAwait(false);
 
-        var build = result2.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
-        return build == null ? 0L : build.Id;
+        var monitor = list.Data!.Content.FirstOrDefault(m => m.Name == input.Monitor.Name);
+        return monitor == null ? 0L : monitor.Id;
 
     }
 }
